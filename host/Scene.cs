@@ -20,6 +20,7 @@ public class Scene
 
 	public Scene()
 	{
+		// A new scene is a fresh start of the game, also when a test builds another in the same process.
 		Frames.Reset();
 		Main.charID = 1;
 		MainMenuScript.showGuide = true;

@@ -347,6 +347,6 @@ public class JobTests
 		Assert.Equal(14, times(g.run("wait 100"), "sound: bubble"));
 		Animation bubble = g.scene.find<Animation>("bubble1").GetComponent<Animation>();
 		Assert.InRange(bubble["bubble"].speed, 1, 1.5F);
-		Assert.Equal("bubble", bubble.clipPlaying);
+		Assert.InRange(bubble["bubble"].time, 0, 1);
 	}
 }

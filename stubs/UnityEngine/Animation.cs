@@ -53,11 +53,6 @@ namespace UnityEngine
 			get { return this.states[name]; }
 		}
 
-		public string clipPlaying
-		{
-			get { return this.playing == null ? null : this.playing.clip.name; }
-		}
-
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			clip.name = newName;

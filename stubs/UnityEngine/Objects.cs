@@ -11,16 +11,10 @@ namespace UnityEngine
 	{
 		public string name;
 
+		/// <summary>The scripts destroy whole objects only.</summary>
 		public static void Destroy(Object obj)
 		{
-			if (obj is GameObject go)
-			{
-				go.destroy();
-			}
-			else if (obj is Component c)
-			{
-				c.gameObject.components.Remove(c);
-			}
+			((GameObject)obj).destroy();
 		}
 
 		/// <summary>
@@ -29,7 +23,7 @@ namespace UnityEngine
 		/// </summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = (GameObject)original;
 			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			GameObject copy = source.copy(null, map);
 			foreach (KeyValuePair<object, object> pair in map)
@@ -40,7 +34,7 @@ namespace UnityEngine
 				}
 			}
 			copy.transform.position = position;
-			return original is GameObject ? copy : (Object)map[original];
+			return copy;
 		}
 	}
 

@@ -85,7 +85,7 @@ public class tk2dSpriteAnimationClip
 public class tk2dSpriteAnimator : MonoBehaviour
 {
 	public List<tk2dSpriteAnimationClip> clips = new List<tk2dSpriteAnimationClip>();
-	public bool Playing;
+	bool playing;
 	tk2dSpriteAnimationClip current;
 	float time;
 
@@ -120,7 +120,7 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	{
 		this.current = clip;
 		this.time = 0;
-		this.Playing = true;
+		this.playing = true;
 	}
 
 	public void SetFrame(int frame)
@@ -131,13 +131,13 @@ public class tk2dSpriteAnimator : MonoBehaviour
 
 	public void StopAndResetFrame()
 	{
-		this.Playing = false;
+		this.playing = false;
 		this.time = 0;
 	}
 
 	void Update()
 	{
-		if (!this.Playing)
+		if (!this.playing)
 		{
 			return;
 		}
@@ -151,7 +151,7 @@ public class tk2dSpriteAnimator : MonoBehaviour
 			else
 			{
 				this.time = this.current.frameCount - 1;
-				this.Playing = false;
+				this.playing = false;
 			}
 		}
 	}
