@@ -33,8 +33,7 @@ public class Scene
 		this.buildSounds();
 		this.buildPrefabs();
 		
-		GameObject mainObj = obj("main", null, 0, 0);
-		this.main = add<Main>(mainObj);
+		this.main = add<Main>(obj("main", null, 0, 0));
 		this.buildInterface();
 		this.buildPet();
 		this.buildSplash();
