@@ -123,7 +123,7 @@ public class Scene
 	}
 
 	/// <summary>Four marker points around x,y, given as offsets.</summary>
-	static collisionArea area(GameObject parent, float x, float y, params float[] offsets)
+	public static collisionArea area(GameObject parent, float x, float y, params float[] offsets)
 	{
 		GameObject go = obj("area", parent, x, y);
 		collisionArea a = add<collisionArea>(go);

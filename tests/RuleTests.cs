@@ -8,22 +8,7 @@ public class RuleTests
 {
 	static collisionArea areaAt(float x, float y)
 	{
-		GameObject go = new GameObject("area");
-		go.transform.localPosition = new Vector3(x, y);
-		collisionArea a = go.AddComponent<collisionArea>();
-		GameObject[] points = new GameObject[4];
-		float[] offsets = { 0.5F, 0, -0.5F, 0, 0, 0.5F, 0, -0.5F };
-		for (int i = 0; i < 4; i++)
-		{
-			points[i] = new GameObject("point" + i);
-			points[i].transform.parent = go.transform;
-			points[i].transform.localPosition = new Vector3(offsets[2 * i], offsets[2 * i + 1]);
-		}
-		a.point1 = points[0];
-		a.point2 = points[1];
-		a.point3 = points[2];
-		a.point4 = points[3];
-		return a;
+		return Scene.area(null, x, y, 0.5F, 0, -0.5F, 0, 0, 0.5F, 0, -0.5F);
 	}
 
 	[Fact]
