@@ -27,9 +27,9 @@ public class barScript : MonoBehaviour
 			
 			while (num > 0)
 			{
-				// e.g. going from frame 5 to 7 starts at 0.525 and places particles at 0.46 and
-				// 0.395.
-				pos.x -= 0.065F;
+				// e.g. going from frame 5 to 7 starts at 0.525 and places particles at 0.59 and
+				// 0.655.
+				pos.x += 0.065F;
 				num--;
 				
 				GameObject obj = (GameObject)Instantiate(particle, pos, Quaternion.identity);

@@ -252,6 +252,9 @@ public class JobTests
 	{
 		Game g = new Game();
 		g.reach(0);
+		g.run("drag foam 0.5 0 8");
+		Assert.Equal("(-2.35, 3.92) clip=bar frame=1", g.shows("bar"));
+		Assert.Equal("(-2.09, 3.62) sprite=particle", g.shows("particle"));
 		g.run("drag foam 0.5 0 30");
 		Assert.NotEqual(0, g.count("particle"));
 		Assert.Equal(0, g.count("spark"));
