@@ -32,7 +32,7 @@ public class barScript : MonoBehaviour
 				pos.x += 0.065F;
 				num--;
 				
-				GameObject obj = (GameObject)Instantiate(particle, pos, Quaternion.identity);
+				Instantiate(particle, pos, Quaternion.identity);
 			}
 		}
 		
@@ -45,7 +45,7 @@ public class barScript : MonoBehaviour
 			pos.x += 0.2F + Random.value * 39F * 0.065F;
 			pos.y -= Random.value * 0.6F;
 				
-			GameObject obj = (GameObject)Instantiate(spark, pos, Quaternion.identity);
+			Instantiate(spark, pos, Quaternion.identity);
 		}
 	}
 }

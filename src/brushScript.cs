@@ -53,8 +53,7 @@ public class brushScript: MonoBehaviour
 				val = (int)Mathf.Min(3, brush.result);
 				if (val > 0)
 				{
-					GameObject obj;
-					obj = (GameObject)Instantiate(fur, brush.gameObject.transform.position, Quaternion.identity);
+					Instantiate(fur, brush.gameObject.transform.position, Quaternion.identity);
 				}
 				soundHandler.myInstance.brush.volume = 1.0F;
 				

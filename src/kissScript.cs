@@ -70,7 +70,7 @@ public class kissScript : MonoBehaviour
 		
 		Vector3 pos = this.cam.camera.ScreenToWorldPoint(Input.mousePosition);
 		pos.z = -0.05F;
-		GameObject obj = (GameObject)Instantiate(this.kissObj, pos, Quaternion.identity);
+		Instantiate(this.kissObj, pos, Quaternion.identity);
 	}
 	
 	// Update is called once per frame

@@ -72,7 +72,7 @@ public class washScript : MonoBehaviour {
 				
 				// Dirt fades linearly and is clamped at zero: bubbleAdd 250 gives alpha 0.5, and
 				// 500 or more gives 0.
-				defaultColor.a = Mathf.Max(0, 1 - (float) bubbleAdd / (float)(bubbleMax));
+				defaultColor.a = Mathf.Max(0, 1 - (float) bubbleAdd / bubbleMax);
 				dirt.color = defaultColor;
 				
 				if (frame >= 40) {
