@@ -21,16 +21,16 @@ public class barScript : MonoBehaviour
 		if (this.anim.actualCurrentFrame > this.currentFrame)
 		{
 			Vector3 pos = this.gameObject.transform.position;
-			int num = this.anim.actualCurrentFrame - this.currentFrame;
+			int framesAdvanced = this.anim.actualCurrentFrame - this.currentFrame;
 			pos.x += 0.2F + this.currentFrame * 0.065F;
 			pos.y -= 0.3F;
 			
-			while (num > 0)
+			while (framesAdvanced > 0)
 			{
 				// e.g. going from frame 5 to 7 starts at 0.525 and places particles at 0.59 and
 				// 0.655.
 				pos.x += 0.065F;
-				num--;
+				framesAdvanced--;
 				
 				Instantiate(particle, pos, Quaternion.identity);
 			}

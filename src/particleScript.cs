@@ -16,8 +16,8 @@ public class particleScript : MonoBehaviour
 		// Drifts right 0.03 to 0.06 per frame with a small up or down wobble.
 		this.speed = new Vector3(0.03F + Random.value * 0.03F, (Random.value - 0.5F) / 30F, 0);
 		this.rot = new Vector3(0, 0, Random.value * 15F - 7F);
-		float num = 0.8F + Random.value * 0.2F;
-		this.transform.localScale = new Vector3(num, num, 1);
+		float scale = 0.8F + Random.value * 0.2F;
+		this.transform.localScale = new Vector3(scale, scale, 1);
 		this.pos = this.transform.position;
 	}
 

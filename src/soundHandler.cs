@@ -12,8 +12,8 @@ public class soundHandler : MonoBehaviour {
         myInstance = this;
 	}
 
-    public void playSound(AudioSource soundID) {
-        soundID.Play();
+    public void playSound(AudioSource sound) {
+        sound.Play();
     }
 
     public AudioSource button;
