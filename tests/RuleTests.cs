@@ -1,4 +1,4 @@
-// The rules, branches and error paths that the jobs rest on.
+// The rules, branches and error paths that the game's screens rest on.
 using System;
 using System.IO;
 using UnityEngine;

@@ -1,11 +1,11 @@
-// One test a job of the design's list, played through the host's scene as a player would.
+// One test for each thing the game does, played through the host's scene as a player would.
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class PlayTests
 {
 	static int times(string output, string line)
 	{
